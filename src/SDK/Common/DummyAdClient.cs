@@ -1,0 +1,49 @@
+using UnityEngine;
+
+namespace SDK.Common
+{
+	/// <summary>
+	/// Logs each call and reaches no native code. The listener is stored but never invoked, so no
+	/// ad events fire.
+	/// </summary>
+	internal class DummyAdClient : IntertitialAdClient
+	{
+		public DummyAdClient(IAdListener listener)
+		{
+			this.listener = listener;
+			Debug.Log("Created DummyAdClient");
+		}
+
+		public void setAdListener()
+		{
+			Debug.Log("Dummy set ads listener");
+		}
+
+		public void loadAds(string param)
+		{
+			Debug.Log("Dummy load ad with activity, param = " + param);
+		}
+
+		public void loadAndShowAds(string param)
+		{
+			Debug.Log("Dummy load & show ad with activity, param = " + param);
+		}
+
+		public void showAds(string param)
+		{
+			Debug.Log("Dummy show ad with activity, param = " + param);
+		}
+
+		public void showTest(string str)
+		{
+			Debug.Log("Dummy " + str);
+		}
+
+		public void addDeviceTest(string str)
+		{
+			Debug.Log("Dummy add device test " + str);
+		}
+
+		private IAdListener listener;
+	}
+}
