@@ -14,7 +14,7 @@ public class Type2Control : MonoBehaviour
 
     public Vector2 distanceObj;
 
-    public Obj1[] ObjProfile;
+    public Obj2[] ObjProfile;
 
     public GameObject ObjMore;
 
