@@ -35,10 +35,11 @@ namespace UnityEngine
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         const double Early = 1e-4;
 
-        /// <summary>Ends all that runs, then builds the scene of that index.</summary>
+        /// <summary>Ends all that runs, then builds the scene of that index at time 0.</summary>
         public static void Load(int index)
         {
             quit = false;
+            frame = 0;
             routines.Clear();
             calls.Clear();
             answers.Clear();
