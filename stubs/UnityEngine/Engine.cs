@@ -72,7 +72,7 @@ namespace UnityEngine
                 Call(script, "Start");
             }
             foreach (var script in Scripts().Where(s => s.started && s.enabled).ToList())
-                if (!script.destroyed && script.gameObject.activeInHierarchy)
+                if (script.gameObject.activeInHierarchy)
                     Call(script, "Update");
 
             var due = answers;
