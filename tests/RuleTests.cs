@@ -140,12 +140,12 @@ public class RuleTests : Play
 
         var player = Find<Health>("Player");
         var health = player.heath;
-        var hit = UnityEngine.Object.Instantiate(Find<Boss>("Kraken").cau_sam, player.transform.position, Quaternion.identity);
+        fireball.position = player.transform.position;
         Engine.Step();
         Assert.Equal(health - 10, player.heath);
-        Assert.True(hit.GetComponent<Animator>().GetBool("isCSNo"));
+        Assert.True(fireball.GetComponent<Animator>().GetBool("isCSNo"));
         Engine.Wait(0.5f);
-        Assert.True(hit == null);
+        Assert.True(fireball == null);
     }
 
     [Fact]

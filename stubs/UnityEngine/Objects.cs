@@ -47,8 +47,9 @@ namespace UnityEngine
 
         public static void Destroy(Object obj, float t = 0)
         {
+            // An object destroyed twice goes at the earlier time.
             if (obj != null)
-                Engine.doomed.Add((GameObject)obj, Time.time + t);
+                Engine.doomed[(GameObject)obj] = Math.Min(Time.time + t, Engine.doomed.GetValueOrDefault((GameObject)obj, double.MaxValue));
         }
     }
 
