@@ -128,17 +128,17 @@ public class GameManager : MonoBehaviour
         if (PlayerPrefs.GetInt("sound") == 0)
         {
             _audio.enabled = true;
-            // Needs scene objects named Kraken and Player, each with an AudioSource.
-            GameObject.Find("Kraken").GetComponent<AudioSource>().mute = false;
-            GameObject.Find("Player").GetComponent<AudioSource>().mute = false;
+            // The AudioSources sit beside bossHeath and playerHeath, which reach them while hidden.
+            bossHeath.GetComponent<AudioSource>().mute = false;
+            playerHeath.GetComponent<AudioSource>().mute = false;
             imgSoundBG.sprite = spriteSoundBG[0];
             PlayerPrefs.SetInt("sound", 1);
         }
         else
         {
             _audio.enabled = false;
-            GameObject.Find("Kraken").GetComponent<AudioSource>().mute = true;
-            GameObject.Find("Player").GetComponent<AudioSource>().mute = true;
+            bossHeath.GetComponent<AudioSource>().mute = true;
+            playerHeath.GetComponent<AudioSource>().mute = true;
             imgSoundBG.sprite = spriteSoundBG[1];
             PlayerPrefs.SetInt("sound", 0);
         }

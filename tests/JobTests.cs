@@ -142,6 +142,10 @@ public class JobTests : Play
         Engine.Wait(1);
         Assert.Null(Find("Kraken"));
         Assert.Equal(1, Count($"[ads] AdConfig.loadAndShowAds(wingame, {Activity})"));
+        PlayerPrefs.SetInt("sound", 1);
+        Click("GameManager", "btnSound");
+        Assert.True(Find<GameManager>("GameManager").bossHeath.GetComponent<AudioSource>().mute);
+        Assert.Equal("soundOff", Find<Image>("Sound").sprite.name);
         Click("GameManager", "btnNextScene");
         Engine.Step();
         Assert.Equal(3, Scene);
