@@ -96,9 +96,9 @@ public class Boss : MonoBehaviour
                 Transform _player = GameManager.instance.points[UnityEngine.Random.Range(0, GameManager.instance.points.Length)];
 
                 var fireball = (GameObject)Instantiate(cau_sam, postShootBoss.position, Quaternion.identity);
-                // Velocity is scaled by the spawning frame's deltaTime. For example, an offset of
-                // 4 with speedCauSam 100 at 0.02 s gives 8.
-                fireball.gameObject.GetComponent<Rigidbody2D>().velocity = ((_player.position) - transform.GetChild(1).transform.position) * speedCauSam * Time.deltaTime;
+                // Velocity is scaled by the fixed time step, not the frame's, so it is the same at
+                // any frame rate. For example, an offset of 4 with speedCauSam 100 at 0.02 s gives 8.
+                fireball.gameObject.GetComponent<Rigidbody2D>().velocity = ((_player.position) - transform.GetChild(1).transform.position) * speedCauSam * Time.fixedDeltaTime;
 
                 fireball.GetComponent<_bulletBoss>().v = _player;
 

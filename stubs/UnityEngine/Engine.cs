@@ -195,6 +195,7 @@ namespace UnityEngine
     {
         public static float deltaTime => 0.02f;
         public static float smoothDeltaTime => 0.02f;
+        public static float fixedDeltaTime => 0.02f;
         public static float time => Engine.frame * 0.02f;
     }
 
