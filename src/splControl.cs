@@ -9,6 +9,7 @@ public class splControl : MonoBehaviour
 {
     private static SDKControl sdkControl;
     public InterstitialAdControl interAdControl;
+    IEnumerator networkError;
     void Awake()
     {
         sdkControl = new SDKControl();
@@ -21,7 +22,7 @@ public class splControl : MonoBehaviour
         sdkControl.startSDK();
         interAdControl = new InterstitialAdControl();
         // Fallback that loads scene 1 after 6 seconds if the SDK has not finished.
-        StartCoroutine(RunGameonNetWorkError());
+        StartCoroutine(networkError = RunGameonNetWorkError());
     }
     void Start()
     {
@@ -43,7 +44,7 @@ public class splControl : MonoBehaviour
         Debug.Log(args.ToString());
         // On finish, the start ad is requested and scene 1 loads half a second later.
         interAdControl.loadAndShowAds("start_app");
-        StopCoroutine(RunGameonNetWorkError());
+        StopCoroutine(networkError);
         StartCoroutine(StartGame());
     }
 }
