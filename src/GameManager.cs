@@ -128,7 +128,8 @@ public class GameManager : MonoBehaviour
         if (PlayerPrefs.GetInt("sound") == 0)
         {
             _audio.enabled = true;
-            // The AudioSources sit beside bossHeath and playerHeath, which reach them while hidden.
+            // bossHeath and playerHeath sit on the Kraken and the Player, so they reach the
+            // AudioSources even while those objects are hidden.
             bossHeath.GetComponent<AudioSource>().mute = false;
             playerHeath.GetComponent<AudioSource>().mute = false;
             imgSoundBG.sprite = spriteSoundBG[0];
