@@ -11,10 +11,6 @@ public class Loading : MonoBehaviour
 
     public float time;
 
-    public Loading()
-    {
-    }
-
     private void Start()
     {
         this.text.gameObject.SetActive(true);

@@ -34,10 +34,6 @@ public class Player : MonoBehaviour
 
     private GameObject bossObj;
 
-    public Player()
-    {
-    }
-
     private void Start()
     {
         // Starts moving in the negative direction at defaultNumber degrees per second.

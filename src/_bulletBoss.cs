@@ -16,10 +16,6 @@ public class _bulletBoss : MonoBehaviour
 
     public float speedRotateDefalt;
 
-    public _bulletBoss()
-    {
-    }
-
     private void OnBecameInvisible()
     {
         UnityEngine.Object.Destroy(base.gameObject);

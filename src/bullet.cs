@@ -4,10 +4,6 @@ using UnityEngine.UI;
 
 public class bullet : MonoBehaviour
 {
-    public bullet()
-    {
-    }
-
     private void OnBecameInvisible()
     {
         UnityEngine.Object.Destroy(base.gameObject);

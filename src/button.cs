@@ -9,10 +9,6 @@ public class button : MonoBehaviour
 
     public float z;
 
-    public button()
-    {
-    }
-
     /// <summary>
     /// Enlarges by a fixed 0.2 on x and y relative to the scale saved in Awake.
     /// </summary>

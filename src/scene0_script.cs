@@ -17,10 +17,6 @@ public class scene0_script : MonoBehaviour
 
     public AudioSource _audio;
 
-    public scene0_script()
-    {
-    }
-
     public void checkSound()
     {
         // A missing key reads as 0, so the first press turns sound on and stores 1.
