@@ -64,7 +64,7 @@ public class Boss : MonoBehaviour
 
         // Turns the boss's up axis away from the marker that is the second child of the first
         // child of the object named GameObject.
-        Vector3 Forward = Time.deltaTime * (-GameObject.Find("GameObject").transform.GetChild(0).transform.GetChild(1).position + transform.position);
+        Vector3 Forward = Time.deltaTime * (-GameObject.Find("GameObject").transform.GetChild(0).GetChild(1).position + transform.position);
 
         transform.up = Forward;
 
@@ -74,9 +74,9 @@ public class Boss : MonoBehaviour
     {
         if (_player == null || gameObject == null) { return; }
 
-        GameObject _bulletBoss = (GameObject)Instantiate(bulletBoss, postShootBoss.position, Quaternion.identity);
+        GameObject _bulletBoss = Instantiate(bulletBoss, postShootBoss.position, Quaternion.identity);
 
-        _bulletBoss.transform.up = GameObject.Find("GameObject").transform.GetChild(0).transform.GetChild(1).position - transform.position;
+        _bulletBoss.transform.up = GameObject.Find("GameObject").transform.GetChild(0).GetChild(1).position - transform.position;
 
         // The offset is not normalised, so speed grows with the distance to the chosen checkShoot
         // point. For example, 3 units at speedBoss 2 gives 6.
@@ -95,10 +95,10 @@ public class Boss : MonoBehaviour
                 // The target is a random GameManager point. This local hides the _player field.
                 Transform _player = GameManager.instance.points[UnityEngine.Random.Range(0, GameManager.instance.points.Length)];
 
-                var fireball = (GameObject)Instantiate(cau_sam, postShootBoss.position, Quaternion.identity);
+                var fireball = Instantiate(cau_sam, postShootBoss.position, Quaternion.identity);
                 // Velocity is scaled by the fixed time step, not the frame's, so it is the same at
                 // any frame rate. For example, an offset of 4 with speedCauSam 100 at 0.02 s gives 8.
-                fireball.gameObject.GetComponent<Rigidbody2D>().velocity = ((_player.position) - transform.GetChild(1).transform.position) * speedCauSam * Time.fixedDeltaTime;
+                fireball.GetComponent<Rigidbody2D>().velocity = ((_player.position) - transform.GetChild(1).position) * speedCauSam * Time.fixedDeltaTime;
 
                 fireball.GetComponent<_bulletBoss>().v = _player;
 
@@ -117,10 +117,10 @@ public class Boss : MonoBehaviour
             // being fixed at 4 or 5.
             for (int _i = 0; _i < UnityEngine.Random.Range(4, 6); _i++)
             {
-                GameObject _bulletBoss = (GameObject)Instantiate(bulletBoss, postShootBoss.position, Quaternion.identity);
+                GameObject _bulletBoss = Instantiate(bulletBoss, postShootBoss.position, Quaternion.identity);
 
                 gameObject.GetComponent<AudioSource>().Play();
-                _bulletBoss.transform.up = GameObject.Find("GameObject").transform.GetChild(0).transform.GetChild(1).position - transform.position;
+                _bulletBoss.transform.up = GameObject.Find("GameObject").transform.GetChild(0).GetChild(1).position - transform.position;
                 _bulletBoss.GetComponent<Rigidbody2D>().velocity = (checkShoot[UnityEngine.Random.Range(0, checkShoot.Length)].position - transform.position) * speedBoss;
 
                 // Bullets in a wave are spawnWait apart. check is tested only between waves, so a

@@ -22,7 +22,7 @@ public class DemoScript : MonoBehaviour
         interAdControl = new InterstitialAdControl();
         // The native listener is registered before the AdLoaded handler is attached.
         interAdControl.setAdListener();
-        interAdControl.AdLoaded += new EventHandler<AdListenerEventAgr>(HandleAdLoaded);
+        interAdControl.AdLoaded += HandleAdLoaded;
     }
 
 

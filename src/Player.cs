@@ -72,10 +72,10 @@ public class Player : MonoBehaviour
         this.time += Time.deltaTime;
         if (Input.GetKeyDown(KeyCode.Space) && this.time >= this.time_delay)
         {
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.bullet, this._postShoot.position, Quaternion.identity);
-            gameObject.transform.right = this._boss.position - base.transform.position;
+            GameObject _bullet = UnityEngine.Object.Instantiate(this.bullet, this._postShoot.position, Quaternion.identity);
+            _bullet.transform.right = this._boss.position - base.transform.position;
             // Velocity scales with distance to the boss, so farther shots fly faster.
-            gameObject.gameObject.GetComponent<Rigidbody2D>().velocity = ((Vector2)(this._boss.position - base.transform.position) * 5f);
+            _bullet.GetComponent<Rigidbody2D>().velocity = (this._boss.position - base.transform.position) * 5f;
         }
     }
 
@@ -85,11 +85,11 @@ public class Player : MonoBehaviour
         {
             return;
         }
-        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.bullet, this._postShoot.position, Quaternion.identity);
+        GameObject _bullet = UnityEngine.Object.Instantiate(this.bullet, this._postShoot.position, Quaternion.identity);
         base.gameObject.GetComponent<AudioSource>().Play();
-        gameObject.transform.right = this._boss.position - base.transform.position;
+        _bullet.transform.right = this._boss.position - base.transform.position;
         // Speed is twice the offset: a boss 3 units away gives a bullet speed of 6.
-        gameObject.gameObject.GetComponent<Rigidbody2D>().velocity = ((Vector2)(this._boss.position - base.transform.position) * 2f);
+        _bullet.GetComponent<Rigidbody2D>().velocity = (this._boss.position - base.transform.position) * 2f;
     }
 
     public void ChangeDirection()

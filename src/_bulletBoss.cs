@@ -38,11 +38,11 @@ public class _bulletBoss : MonoBehaviour
         // These lookups run only when the field is already set, so unset fields stay null.
         if (this._player != null)
         {
-            this._player = GameObject.FindGameObjectWithTag("Player").gameObject;
+            this._player = GameObject.FindGameObjectWithTag("Player");
         }
         if (this._boss != null)
         {
-            this._boss = GameObject.FindGameObjectWithTag("boss").gameObject;
+            this._boss = GameObject.FindGameObjectWithTag("boss");
         }
         this.speed = this.speedRotateDefalt;
     }

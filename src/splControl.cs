@@ -18,7 +18,7 @@ public class splControl : MonoBehaviour
         sdkControl.setDefaultAds("banner", "fb", "FB_BANNER_PLACEMENT_ID", 1, 1, 0, 0, 0, 0);
         sdkControl.setDefaultAds("default", "admob", "ADMOB_INTERSTITIAL_UNIT_ID", 1, 1, 0, 0, 0, 0);
         sdkControl.setDefaultAds("default_banner", "admob", "ADMOB_BANNER_UNIT_ID", 1, 1, 0, 0, 0, 0);
-        sdkControl.onFinish += new EventHandler<EventArgs>(HandleOnFinish);
+        sdkControl.onFinish += HandleOnFinish;
         sdkControl.startSDK();
         interAdControl = new InterstitialAdControl();
         // Fallback that loads scene 1 after 6 seconds if the SDK has not finished.
