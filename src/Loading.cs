@@ -19,7 +19,7 @@ public class Loading : MonoBehaviour
 
     private void Update()
     {
-        this.time = this.time + Time.deltaTime;
+        this.time += Time.deltaTime;
         // Checks are not exclusive; later thresholds overwrite the text, so order must stay
         // ascending.
         if (this.time >= 1f)

@@ -26,7 +26,7 @@ public class _bulletBoss : MonoBehaviour
         // Only bullets tagged "causam" hurt, and only while the player's health is above zero.
         if (base.tag == "causam" && other.tag == "Player" && other.GetComponent<Health>().heath > 0f)
         {
-            other.GetComponent<Health>().heath = other.GetComponent<Health>().heath - GameManager.instance.defaultHeath;
+            other.GetComponent<Health>().heath -= GameManager.instance.defaultHeath;
             base.gameObject.GetComponent<Animator>().SetBool("isCSNo", true);
             // The half-second delay lets the hit animation play before removal.
             UnityEngine.Object.Destroy(base.gameObject, 0.5f);

@@ -30,8 +30,7 @@ public class bullet : MonoBehaviour
     {
         if (base.tag == "bulletBoss" && other.tag == "Player")
         {
-            Color color = Color.white;
-            other.GetComponent<SpriteRenderer>().color = color;
+            other.GetComponent<SpriteRenderer>().color = Color.white;
             // A boss bullet is removed only on leaving the player, or when it goes off screen.
             UnityEngine.Object.Destroy(base.gameObject);
         }

@@ -34,15 +34,7 @@ namespace SDK.Common
 		/// </summary>
 		public void setDefaultAds(string param, string type, string idads, int first, int next, int freAds, int freBottomAds, int back, int color)
 		{
-			Debug.Log(string.Concat(new string[]
-			{
-				"Dummy Set Ads Default With Param: ",
-				param,
-				" type: ",
-				type,
-				" ids: ",
-				idads
-			}));
+			Debug.Log("Dummy Set Ads Default With Param: " + param + " type: " + type + " ids: " + idads);
 		}
 
 		public void setDefaultAdsAllParam(string type, string idads, int first, int next, int freAds, int freBottomAds, int back, int color)
