@@ -92,15 +92,15 @@ public class Boss : MonoBehaviour
         {
             if (gameObject.activeInHierarchy == true)
             {
-                // The target is a random GameManager point. This local hides the _player field.
-                Transform _player = GameManager.instance.points[UnityEngine.Random.Range(0, GameManager.instance.points.Length)];
+                // The target is a random GameManager point.
+                Transform target = GameManager.instance.points[UnityEngine.Random.Range(0, GameManager.instance.points.Length)];
 
                 var fireball = Instantiate(cau_sam, postShootBoss.position, Quaternion.identity);
                 // Velocity is scaled by the fixed time step, not the frame's, so it is the same at
                 // any frame rate. For example, an offset of 4 with speedCauSam 100 at 0.02 s gives 8.
-                fireball.GetComponent<Rigidbody2D>().velocity = ((_player.position) - transform.GetChild(1).position) * speedCauSam * Time.fixedDeltaTime;
+                fireball.GetComponent<Rigidbody2D>().velocity = (target.position - transform.GetChild(1).position) * speedCauSam * Time.fixedDeltaTime;
 
-                fireball.GetComponent<_bulletBoss>().v = _player;
+                fireball.GetComponent<_bulletBoss>().v = target;
 
                 // The fireball is removed after timeDestroy seconds whatever it has hit.
                 Destroy(fireball, timeDestroy);

@@ -12,9 +12,9 @@ public class Health : MonoBehaviour
     {
         if (heath <= 0) { return; }
     }
-    public void takeDamage(float mount)
+    public void takeDamage(float amount)
     {
-        heath -= mount;
+        heath -= amount;
 
         // Every hit at or below zero starts another death coroutine. The object hides after 0.5 s.
         if (heath <= 0)

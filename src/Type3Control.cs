@@ -18,8 +18,8 @@ public class Type3Control : MonoBehaviour
     {
         // The int overload of Range excludes its maximum, so one existing profile is picked. An
         // empty array throws at the index below.
-        int _t = UnityEngine.Random.Range(0, ObjProfile.Length);
+        int _index = UnityEngine.Random.Range(0, ObjProfile.Length);
         GameObject _objSmall = Instantiate(ObjMore);
-        _objSmall.GetComponent<itemMoreGame>().init(ObjProfile[_t]._package, ObjProfile[_t]._sprite, sizeObj, PosObj, transform);
+        _objSmall.GetComponent<itemMoreGame>().init(ObjProfile[_index]._package, ObjProfile[_index]._sprite, sizeObj, PosObj, transform);
     }
 }

@@ -14,19 +14,19 @@ public class itemMoreGame : MonoBehaviour
     public Animator _ani;
 
 
-    public void init(string _str, Sprite _spr, Vector2 size, Vector2 pos, Transform _trsPa)
+    public void init(string _package, Sprite _sprite, Vector2 size, Vector2 pos, Transform _parent)
     {
 
-        _img.sprite = _spr;
+        _img.sprite = _sprite;
 
         // The package name becomes the store app id, and ClickMe opens this link.
-        urlMore = "https://play.google.com/store/apps/details?id=" + _str;
+        urlMore = "https://play.google.com/store/apps/details?id=" + _package;
         // A zero size or position keeps the prefab's own value.
         if (size != Vector2.zero)
             _rect.sizeDelta = size;
 
         // Parenting comes before positioning, so localPosition is taken in the parent's space.
-        transform.parent = _trsPa;
+        transform.parent = _parent;
         if (pos != Vector2.zero)
             _rect.localPosition = pos;
         rung();

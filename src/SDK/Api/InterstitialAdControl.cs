@@ -27,12 +27,12 @@ namespace SDK.Api
 			this.client = SDKClientFactory.GetIAdClient(this);
 		}
 
-		void IAdListener.onLoaded(string param1)
+		void IAdListener.onLoaded(string param)
 		{
 			AdListenerEventAgr arg = new AdListenerEventAgr
 			{
 				adsType = string.Empty,
-				param = param1,
+				param = param,
 				error = string.Empty
 			};
 			// The delegate is copied to a local before the check, so an unsubscribe between the
@@ -44,13 +44,13 @@ namespace SDK.Api
 			}
 		}
 
-		void IAdListener.onError(string param1, string error1)
+		void IAdListener.onError(string param, string error)
 		{
 			AdListenerEventAgr arg = new AdListenerEventAgr
 			{
 				adsType = string.Empty,
-				param = param1,
-				error = error1
+				param = param,
+				error = error
 			};
 			EventHandler<AdListenerEventAgr> adError = this.AdError;
 			if (adError != null)
@@ -59,12 +59,12 @@ namespace SDK.Api
 			}
 		}
 
-		void IAdListener.onDismissed(string param1)
+		void IAdListener.onDismissed(string param)
 		{
 			AdListenerEventAgr arg = new AdListenerEventAgr
 			{
 				adsType = string.Empty,
-				param = param1,
+				param = param,
 				error = string.Empty
 			};
 			EventHandler<AdListenerEventAgr> adDismissed = this.AdDismissed;
