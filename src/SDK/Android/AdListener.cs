@@ -8,7 +8,7 @@ namespace SDK.Android
 	/// </summary>
 	internal class AdListener : AndroidJavaProxy
 	{
-		internal AdListener(SDK.Common.IAdListener listener) : base("a.a.AdsListener")
+		internal AdListener(SDK.Common.IAdListener listener) : base(Utils.AdsListenerClassName)
 		{
 			this.listener = listener;
 		}

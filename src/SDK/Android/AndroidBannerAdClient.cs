@@ -8,8 +8,8 @@ namespace SDK.Android
 		public AndroidBannerAdClient()
 		{
 			// The current Unity activity is captured once here and passed to every native call.
-			this.activity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-			this.ads = new AndroidJavaClass("a.a.AdConfig");
+			this.activity = new AndroidJavaClass(Utils.UnityActivityClassName).GetStatic<AndroidJavaObject>("currentActivity");
+			this.ads = new AndroidJavaClass(Utils.AdsClassName);
 		}
 
 		void BannerAdClient.showBanner(int position)

@@ -8,9 +8,9 @@ namespace SDK.Android
 		public AndroidInterstitialAdClient(IAdListener listener)
 		{
 			this.listener = listener;
-			this.activity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-			this.ads = new AndroidJavaClass("a.a.AdConfig");
-			this.adSetting = new AndroidJavaClass("com.facebook.ads.AdSettings");
+			this.activity = new AndroidJavaClass(Utils.UnityActivityClassName).GetStatic<AndroidJavaObject>("currentActivity");
+			this.ads = new AndroidJavaClass(Utils.AdsClassName);
+			this.adSetting = new AndroidJavaClass(Utils.AdSettingClassName);
 		}
 
 		public void setAdListener()

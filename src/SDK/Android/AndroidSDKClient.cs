@@ -8,9 +8,9 @@ namespace SDK.Android
 		public AndroidSDKClient(ISDKListener listener)
 		{
 			this.listener = listener;
-			this.activity = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-			this.sdk = new AndroidJavaClass("a.a.B");
-			this.ads = new AndroidJavaClass("a.a.AdConfig");
+			this.activity = new AndroidJavaClass(Utils.UnityActivityClassName).GetStatic<AndroidJavaObject>("currentActivity");
+			this.sdk = new AndroidJavaClass(Utils.SDKClassName);
+			this.ads = new AndroidJavaClass(Utils.AdsClassName);
 		}
 
 		public void startSDK()

@@ -8,7 +8,7 @@ namespace SDK.Android
 	/// </summary>
 	internal class SDKListener : AndroidJavaProxy
 	{
-		internal SDKListener(SDK.Common.ISDKListener listener) : base("a.a.RequestListener")
+		internal SDKListener(SDK.Common.ISDKListener listener) : base(Utils.SDKListenerClassName)
 		{
 			this.listener = listener;
 		}

@@ -1,8 +1,7 @@
 namespace SDK.Android
 {
 	/// <summary>
-	/// Java class names used by the bridge. The clients repeat them as literals, so a rename must
-	/// change both places.
+	/// Java class names used by the bridge.
 	/// </summary>
 	internal class Utils
 	{
