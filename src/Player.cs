@@ -65,7 +65,7 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing in the shown code calls this; shoot1 is the path used by input.
+    /// Nothing calls this; the shoot button calls shoot1.
     /// </summary>
     private void shoot()
     {

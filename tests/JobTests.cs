@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test a job of the design, through the example's scenes.</summary>
+/// <summary>One short test for each part of the game, played through the example's scenes.</summary>
 public class JobTests : Play
 {
     const string Activity = "com.unity3d.player.UnityPlayerActivity";
